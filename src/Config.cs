@@ -81,7 +81,7 @@ namespace Config
 
             SetAdapter((int)0);
 
-            String strFilename = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\GrayMatter\\Profile.dat";
+            String strFilename = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "GrayMatter"), "Profile.dat");
             if (LoadParameters(strFilename) == false)
             {
                 // ResetLanguage runs again after the defaults, so the stored code is always one of
@@ -351,17 +351,17 @@ namespace Config
             // A language counts as installed if Data\Localized, relative to the working directory,
             // has a folder or a .pak file with that exact name. For example,
             // "Data\Localized\fr.pak" gives "fr".
-            foreach (string s in System.IO.Directory.GetDirectories("Data\\Localized"))
+            foreach (string s in System.IO.Directory.GetDirectories(Path.Combine("Data", "Localized")))
             {
-                int idx = s.LastIndexOf('\\');
+                int idx = s.LastIndexOf(Path.DirectorySeparatorChar);
                 string langDir = s.Substring(idx + 1);
 
                 if (lang == langDir) { return true; }
             }
 
-            foreach (string s in System.IO.Directory.GetFiles("Data\\Localized", "*.pak"))
+            foreach (string s in System.IO.Directory.GetFiles(Path.Combine("Data", "Localized"), "*.pak"))
             {
-                int idx = s.LastIndexOf('\\');
+                int idx = s.LastIndexOf(Path.DirectorySeparatorChar);
                 string langDir = s.Substring(idx + 1, s.Length - idx - 1 - 4); // Remove path and '.pak'
 
                 if (lang == langDir) { return true; }
@@ -389,9 +389,9 @@ namespace Config
 
             COMBO_LANGUAGE.Items.Clear();
 
-            foreach (string s in System.IO.Directory.GetDirectories("Data\\Localized"))
+            foreach (string s in System.IO.Directory.GetDirectories(Path.Combine("Data", "Localized")))
             {
-                int idx = s.LastIndexOf('\\');
+                int idx = s.LastIndexOf(Path.DirectorySeparatorChar);
                 string langDir = s.Substring(idx + 1);
                 szLangCode = langDir.ToCharArray();
 
@@ -404,9 +404,9 @@ namespace Config
                 }
             }
 
-            foreach (string s in System.IO.Directory.GetFiles("Data\\Localized", "*.pak"))
+            foreach (string s in System.IO.Directory.GetFiles(Path.Combine("Data", "Localized"), "*.pak"))
             {
-                int idx = s.LastIndexOf('\\');
+                int idx = s.LastIndexOf(Path.DirectorySeparatorChar);
                 string langDir = s.Substring(idx + 1, s.Length - idx - 1 - 4); // Remove path and '.pak'
                 szLangCode = langDir.ToCharArray();
 
