@@ -85,7 +85,9 @@ namespace Config
             if (LoadParameters(strFilename) == false)
             {
                 // ResetLanguage runs again after the defaults, so the stored code is always one of
-                // the listed languages whatever the defaults hold.
+                // the listed languages whatever the defaults hold. The defaults keep the adapter,
+                // so the one read from a rejected profile, which may not exist here, is dropped.
+                m_oSettings.m_iAdapter = 0;
                 m_oSettings.SetDefaultSettings(UserSettings.eQualityPresets.I_DEFAULT);
                 ResetLanguage();
             }
