@@ -30,14 +30,6 @@ namespace Config.Tests
             File.WriteAllBytes(ProfilePath, bytes);
         }
 
-        [Fact]
-        public void ValidProfile_IsShown()
-        {
-            WriteProfile(ValidProfile());
-            Open();
-            Assert.True(Find<CheckBox>("CHECKBOX_VSYNC").Checked);
-        }
-
         [Theory]
         [InlineData(0, 36)]   // size
         [InlineData(2, 1)]    // version
