@@ -580,7 +580,13 @@ namespace Config
             // Creating the folder has no effect when it already exists.
             Directory.CreateDirectory(path);
 
-            return SaveParameters(Path.Combine(path, "Profile.dat"));
+            if (!SaveParameters(Path.Combine(path, "Profile.dat")))
+            {
+                MessageBox.Show("Failed to save settings", "Failure", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+
+            return true;
         }
 
         void Quit()
@@ -639,7 +645,7 @@ namespace Config
         {
             if (!_ProtectSettingsStruct)
             {
-                m_oSettings.m_projectiveTextureIsEnabled = 0;
+                m_oSettings.m_projectiveTextureIsEnabled = ((CheckBox)sender).Checked ? (byte)1 : (byte)0;
                 SetQualityCustom();
                 ApplySettingsToForm();
             }
@@ -649,7 +655,7 @@ namespace Config
         {
             if (!_ProtectSettingsStruct)
             {
-                m_oSettings.m_fogIsEnabled = 1;
+                m_oSettings.m_fogIsEnabled = ((CheckBox)sender).Checked ? (byte)1 : (byte)0;
                 SetQualityCustom();
                 ApplySettingsToForm();
             }
@@ -772,7 +778,9 @@ namespace Config
 
         private void COMBO_LANGUAGE_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Handlers must not write back while item texts are replaced.
+            // Handlers must not write back while item texts are replaced. The guard is restored
+            // afterwards, since ApplySettingsToForm may have set it already.
+            bool bProtectSettingsStruct = _ProtectSettingsStruct;
             _ProtectSettingsStruct = true;
 
             char[] szLanguage = _LanguageCodes[COMBO_LANGUAGE.SelectedIndex].ToCharArray();
@@ -782,7 +790,15 @@ namespace Config
 
             CultureInfo culture = null;
             
-            culture = new CultureInfo(_LanguageCodes[COMBO_LANGUAGE.SelectedIndex]);
+            // A name that is no known culture keeps the texts as they are, as ResetLanguage lists it.
+            try
+            {
+                culture = new CultureInfo(_LanguageCodes[COMBO_LANGUAGE.SelectedIndex]);
+            }
+            catch
+            {
+                culture = null;
+            }
             if (culture != null)
             {
                 ApplyCulture(culture); // Apply resource file culture info
@@ -811,7 +827,7 @@ namespace Config
                 this.ResumeLayout(true);
             }
 
-            _ProtectSettingsStruct = false;
+            _ProtectSettingsStruct = bProtectSettingsStruct;
         }
 
         void SetQualityCustom()

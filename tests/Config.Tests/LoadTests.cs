@@ -82,6 +82,7 @@ namespace Config.Tests
         [InlineData("fr-FR", "de,en.pak,fr.pak", "français")]
         [InlineData("ja-JP", "de,en.pak,fr.pak", "English")]
         [InlineData("ja-JP", "de,fr.pak", "Deutsch")]
+        [InlineData("ja-JP", "zz,fr.pak", "zz")] // no known culture: the code is shown
         public void Language_IsChosenInOrder(string userCulture, string installed, string chosen)
         {
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
