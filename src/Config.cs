@@ -237,7 +237,7 @@ namespace Config
                 return false;
             }
 
-            if (m_oSettings.m_iVersion != 2)
+            if (m_oSettings.m_iVersion != UserSettings.SETTINGS_VERSION)
             {
                 return false;
             }
@@ -511,19 +511,19 @@ namespace Config
 
         bool IsValidPresetShadows(int i)
         {
-            return (i >= 0) && (i < 3);
+            return (i >= 0) && (i < (int)UserSettings.eShadowsPresets.I_COUNT);
         }
         bool IsValidPresetMirrors(int i)
         {
-            return (i >= 0) && (i < 3);
+            return (i >= 0) && (i < (int)UserSettings.eMirrorsPresets.I_COUNT);
         }
         bool IsValidPresetRendering(int i)
         {
-            return (i >= 0) && (i < 4);
+            return (i >= 0) && (i < (int)UserSettings.eRenderingPresets.I_COUNT);
         }
         bool IsValidPresetQuality(int i)
         {
-            return (i >= 0) && (i < 5);
+            return (i >= 0) && (i < (int)UserSettings.eQualityPresets.I_COUNT);
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace Config
         /// <summary>
         /// Written into m_iVersion by SetDefaultSettings.
         /// </summary>
-        public const byte settings_marker = 2;
+        public const byte SETTINGS_VERSION = 2;
 
         ////// NEW PROPERTIES /////////////
         // WARNING: in binary serialization/deserialization, ushort and
@@ -104,7 +104,7 @@ namespace Config
             // Taken from the marshalled layout at run time (37 bytes here), so it follows any
             // field change. It must stay below 65536 to fit the UInt16.
             m_iSize = (UInt16)Marshal.SizeOf(this);
-            m_iVersion = settings_marker;
+            m_iVersion = SETTINGS_VERSION;
 
             // m_iAdapter and the three language bytes are not set here and keep whatever they held
             // before.
@@ -163,8 +163,8 @@ namespace Config
         public enum eMultiSampleLevel
         {
             /// <summary>
-            /// The values are sample counts, not positions, and SetRenderingSettings writes the raw
-            /// numbers 0, 2 and 4. I_MULTISAMPLE_COUNT takes the next number after 4, which is 5.
+            /// The values are sample counts, not positions. I_MULTISAMPLE_COUNT takes the next number
+            /// after 4, which is 5.
             /// </summary>
             I_MULTISAMPLEx0 = 0, // no multisampling (default)
             I_MULTISAMPLEx1 = 1, // uses standard multisampling, which is different than basic supersampling
@@ -343,32 +343,29 @@ namespace Config
                 case eRenderingPresets.I_LOW:
                     m_iBloom = 0;
                     m_iNormalMap = 0;
-                    m_iMultisample = 0;
-                    m_iFiltering = 0;
+                    m_iMultisample = (Byte)eMultiSampleLevel.I_MULTISAMPLEx0;
+                    m_iFiltering = (Byte)eFilteringType.I_BILINEAR;
                     break;
 
                 case eRenderingPresets.I_MEDIUM:
                     m_iBloom = 1;
                     m_iNormalMap = 1;
-                    m_iMultisample = 0;
-                    // Filtering 1 is I_TRILINEAR.
-                    m_iFiltering = 1;
+                    m_iMultisample = (Byte)eMultiSampleLevel.I_MULTISAMPLEx0;
+                    m_iFiltering = (Byte)eFilteringType.I_TRILINEAR;
                     break;
 
                 case eRenderingPresets.I_HIGH:
                     m_iBloom = 1;
                     m_iNormalMap = 1;
-                    // Multisample 2 is I_MULTISAMPLEx2 and filtering 2 is I_ANISOTROPIC00.
-                    m_iMultisample = 2;
-                    m_iFiltering = 2;
+                    m_iMultisample = (Byte)eMultiSampleLevel.I_MULTISAMPLEx2;
+                    m_iFiltering = (Byte)eFilteringType.I_ANISOTROPIC00;
                     break;
 
                 case eRenderingPresets.I_HIGHEST:
                     m_iBloom = 1;
                     m_iNormalMap = 1;
-                    // Multisample 4 is I_MULTISAMPLEx4 and filtering 8 is I_ANISOTROPIC06.
-                    m_iMultisample = 4;
-                    m_iFiltering = 8;
+                    m_iMultisample = (Byte)eMultiSampleLevel.I_MULTISAMPLEx4;
+                    m_iFiltering = (Byte)eFilteringType.I_ANISOTROPIC06;
                     break;
             }
         }

@@ -110,7 +110,7 @@ namespace Config.Tests
 
             byte[] bytes = ProfileBytes();
             Assert.Equal(37, bytes.Length);
-            Assert.Equal(new byte[] { 37, 0, UserSettings.settings_marker }, bytes.Take(3));
+            Assert.Equal(new byte[] { 37, 0, UserSettings.SETTINGS_VERSION }, bytes.Take(3));
 
             Form.Dispose();
             Open();
