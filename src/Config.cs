@@ -137,8 +137,8 @@ namespace Config
 
         bool GetResolutions()
         {
-            int grandMaxWidth = 0;
-            int grandMaxHeight = 0;
+            int firstWidth = 0;
+            int firstHeight = 0;
 
             if (false == IsValidAdapter(m_oSettings.m_iAdapter))
             {
@@ -154,19 +154,19 @@ namespace Config
                 {
                     // Width and height come from the first mode that passes the filter, in the
                     // adapter's enumeration order.
-                    if (grandMaxWidth == 0)
+                    if (firstWidth == 0)
                     {
-                        grandMaxWidth = displayMode.Width;
-                        grandMaxHeight = displayMode.Height;
+                        firstWidth = displayMode.Width;
+                        firstHeight = displayMode.Height;
                     }
 
                     string sResolution = displayMode.Width + "x" + displayMode.Height;
                     bool bAlreadyIn = false;
                     // Modes that differ only in fields other than width and height give the same
                     // text and are listed once.
-                    foreach (string foo in COMBO_RESOLUTION.Items)
+                    foreach (string listed in COMBO_RESOLUTION.Items)
                     {
-                        if (sResolution == foo)
+                        if (sResolution == listed)
                             bAlreadyIn = true;
                     }
                     if (bAlreadyIn == false)
@@ -176,8 +176,8 @@ namespace Config
 
             // Requires at least one listed mode. With an empty list, setting index 0 throws.
             COMBO_RESOLUTION.SelectedIndex = 0;
-            m_oSettings.m_iWidth = (ushort)grandMaxWidth;
-            m_oSettings.m_iHeight = (ushort)grandMaxHeight;
+            m_oSettings.m_iWidth = (ushort)firstWidth;
+            m_oSettings.m_iHeight = (ushort)firstHeight;
 
             ApplySettingsToForm();
 
