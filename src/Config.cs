@@ -79,7 +79,7 @@ namespace Config
             COMBO_RENDERING.SelectedIndex = 0;
             COMBO_QUALITY.SelectedIndex = 0;// Not UserSettings.eQualityPresets.I_MAX!!!
 
-            SetAdapter((int)0);
+            SetAdapter(0);
 
             String strFilename = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "GrayMatter"), "Profile.dat");
             if (LoadParameters(strFilename) == false)
@@ -242,12 +242,12 @@ namespace Config
                 return false;
             }
 
-            if (!IsBoolean((int)m_oSettings.m_iFullScreen))
+            if (!IsBoolean(m_oSettings.m_iFullScreen))
             {
                 return false;
             }
 
-            if (!IsValidResolution((int)m_oSettings.m_iAdapter, (int)m_oSettings.m_iWidth, (int)m_oSettings.m_iHeight))
+            if (!IsValidResolution(m_oSettings.m_iAdapter, m_oSettings.m_iWidth, m_oSettings.m_iHeight))
             {
                 return false;
             }
@@ -312,22 +312,22 @@ namespace Config
                 return false;
             }
 
-            if (!IsValidPresetShadows((int)m_oSettings.m_iPresetShadows))
+            if (!IsValidPresetShadows(m_oSettings.m_iPresetShadows))
             {
                 return false;
             }
 
-            if (!IsValidPresetMirrors((int)m_oSettings.m_iPresetMirrors))
+            if (!IsValidPresetMirrors(m_oSettings.m_iPresetMirrors))
             {
                 return false;
             }
 
-            if (!IsValidPresetRendering((int)m_oSettings.m_iPresetRendering))
+            if (!IsValidPresetRendering(m_oSettings.m_iPresetRendering))
             {
                 return false;
             }
 
-            if (!IsValidPresetQuality((int)m_oSettings.m_iPresetQuality))
+            if (!IsValidPresetQuality(m_oSettings.m_iPresetQuality))
             {
                 return false;
             }
@@ -380,12 +380,7 @@ namespace Config
         {
             String defaultLang = "";
 
-            char[] szLangCode = new char[3];
-
-            // Make sure language settings are null!
-            szLangCode[0] =
-            szLangCode[1] =
-            szLangCode[2] = (char)0;
+            char[] szLangCode;
 
             String userLanguage = System.Threading.Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName;
 
@@ -533,9 +528,9 @@ namespace Config
         /// </summary>
         bool IsValidInputConfig(uint i)
         {
-            uint mouseFlip = (uint)i & 3;
-            uint lookAndMoveConfig = ((uint)i >> 2) & 3;
-            uint emptyBits = ((uint)i >> 4);
+            uint mouseFlip = i & 3;
+            uint lookAndMoveConfig = (i >> 2) & 3;
+            uint emptyBits = i >> 4;
 
             if (mouseFlip > 2) { return false; }
             if (lookAndMoveConfig != 1 && lookAndMoveConfig != 2) { return false; }
@@ -855,7 +850,7 @@ namespace Config
 
                 // The whole struct is read from the stream in one block. Any exception marks the
                 // load as failed.
-                m_oSettings = (UserSettings)StructGetter.ReadBlock(stream, ((object)m_oSettings).GetType());
+                m_oSettings = (UserSettings)StructGetter.ReadBlock(stream, m_oSettings.GetType());
             }
             catch (Exception)
             {
@@ -873,7 +868,7 @@ namespace Config
             // checks the resolution from the file. This runs even when the read failed.
             ushort oldWidth = m_oSettings.m_iWidth;
             ushort oldHeight = m_oSettings.m_iHeight;
-            SetAdapter((int)m_oSettings.m_iAdapter);
+            SetAdapter(m_oSettings.m_iAdapter);
             m_oSettings.m_iWidth = oldWidth;
             m_oSettings.m_iHeight = oldHeight;
 

@@ -117,7 +117,7 @@ namespace Config
             m_iVoiceVol = 100;
             m_iGameEnded = 0;
             m_iSubtitle = 1;
-            m_iInputConfig = (Byte)5;
+            m_iInputConfig = 5;
 
             m_iBrightness = 50;
             m_iContrast = 50;
